@@ -1,0 +1,19 @@
+using UnityEngine;
+ 
+/// <summary>
+/// Empty behaviour; attaching it has no effect.
+/// </summary>
+public class against_orientations : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () 
+	{
+	}
+	
+	// Update is called once per frame
+	void Update () 
+	{
+		
+	}
+	
+}
