@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class zgame {
+	public static bool is_chinese{
+		get{ return Application.systemLanguage == SystemLanguage.Chinese; }
+	}
+}
