@@ -41,6 +41,7 @@ public class interface_failed : MonoBehaviour {
 		GameObject background_sounds=GameObject.Find("menu_back");
 		background_sounds.audio.Play();
 		Instantiate(sound);
+		goal.starts=0;
 		shop.shop_start_page=1;
 		loading.set_load_level(dialog_show.scene_shop);
 		// Loads one of three loading scenes at random; the loading scene then opens the shop.

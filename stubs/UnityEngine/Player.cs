@@ -27,6 +27,7 @@ namespace UnityEngine {
 			contacts.Clear();
 			Urls.Clear();
 			pending_level = -1;
+			Application.loadedLevel = 0;
 			Time.time = Time.deltaTime = Time.timeSinceLevelLoad = 0;
 			Time.timeScale = 1;
 			Screen.SetResolution(960, 640, true);
