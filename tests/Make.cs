@@ -18,7 +18,7 @@ static class Make {
 		goal.stage_time = 0;
 		goal.run = true;
 		goal.success = false;
-		ball.ball_in_fire = ball.ball_in_frost = ball.ball_in_goal = false;
+		ball.ball_in_fire = ball.ball_in_frost = ball.ball_in_goal = OutRange.is_out = false;
 		shop.shop_start_page = 0;
 	}
 
