@@ -143,7 +143,7 @@ namespace UnityEngine {
 		public static void print(object message) { Debug.Log(message); }
 	}
 
-	public enum Space { World, Self }
+	public enum Space { Self }
 
 	public class Transform : Component {
 		Transform parent_;

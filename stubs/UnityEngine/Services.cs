@@ -44,7 +44,7 @@ namespace UnityEngine {
 	}
 
 	public enum KeyCode { LeftArrow, RightArrow, Escape }
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began }
 
 	public struct Touch {
 		public TouchPhase phase;
