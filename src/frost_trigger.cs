@@ -43,6 +43,8 @@ public class frost_trigger : MonoBehaviour {
 			success=true;
 		}
 		if(success==true){
+			GameObject frost_ball_temp=(GameObject)Instantiate(frost_ball,obj.transform.position,obj.transform.rotation);
+			frost_ball_temp.transform.parent=obj.transform;
 		}
 		
 		

@@ -101,6 +101,10 @@ public class ShopTests {
 		Make.fresh();
 		highscore.save_buy_stars(150);
 		shop_scene();
+		Make.tap(400, 220);
+		Assert.NotNull(GameObject.Find("dialog_bird(Clone)"));
+		Assert.Equal(150, highscore.get_star_sum());
+		cancel();
 		Make.tap(GameObject.Find("Cube3"));
 		Assert.NotNull(GameObject.Find("dialog_orange(Clone)"));
 		ok();

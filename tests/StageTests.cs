@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 public class StageTests {
-	// "ball_pig", tagged "ball", with a Rigidbody without gravity and a box collider.
+	// "ball_pig", tagged "ball", with a box collider and a Rigidbody without gravity: placed by hand.
 	static Rigidbody ball_pig(float x = 0, float y = 0) {
 		GameObject b = Make.box("ball_pig", x, y, 0, 1);
 		b.tag = "ball";
@@ -10,11 +10,12 @@ public class StageTests {
 		r.useGravity = false;
 		return r;
 	}
-	// The ball with its script, on the ground.
+	// The ball with its script and gravity, resting on the ground (x from -5 to 5).
 	static Rigidbody rolling_ball() {
 		Rigidbody r = ball_pig();
+		r.useGravity = true;
 		r.gameObject.AddComponent<ball>();
-		Make.box("ground", 0, -5.4f, 0, 10);
+		Make.box("ground", 0, -5.5f, 0, 10);
 		Make.frames(2);
 		return r;
 	}
@@ -44,7 +45,8 @@ public class StageTests {
 		Assert.Equal(0.22f, r.velocity.x, 4);
 		Player.Tilt(new Vector3(0, -0.1f, 0));
 		Player.Frame();
-		Assert.Equal(2, r.drag);
+		Assert.Equal(0.22f / 1.04f, r.velocity.x, 4);
+		Assert.Equal(0, r.position.y, 3);
 	}
 
 	[Fact]
@@ -182,7 +184,7 @@ public class StageTests {
 	}
 
 	static void danger() {
-		GameObject source = Make.box("danger_source", 0, 0, 0, 2);
+		GameObject source = trigger("danger_source", 0, 0, 2);
 		Make.child(source, "InnerCore").AddComponent<ParticleEmitter>();
 		Make.child(source, "OuterCore").AddComponent<ParticleEmitter>();
 		GameObject t = trigger("trigger", 0, 0, 2);
@@ -232,10 +234,11 @@ public class StageTests {
 		Make.camera();
 		danger();
 		GameObject icon = frost_icon();
+		Rigidbody r = ball_pig(5, 0);
 		GameObject boy_frost = trigger("boy_frost", 5, 0);
-		boy_frost.AddComponent<Rigidbody>().isKinematic = true;
+		boy_frost.transform.parent = r.transform;
 		ParticleEmitter frost = boy_frost.AddComponent<ParticleEmitter>();
-		boy_frost.AddComponent<frost_trigger>();
+		boy_frost.AddComponent<frost_trigger>().frost_ball = Player.Prefab("frost_fire_ball");
 		Player.Frame();
 		Assert.Equal("12", GameObject.Find("ball_num/sum1").renderer.material.name + GameObject.Find("ball_num/sum2").renderer.material.name);
 		Assert.False(frost.emit);
@@ -247,12 +250,15 @@ public class StageTests {
 		Assert.Null(GameObject.Find("item_frost_icon/ball_num"));
 		Make.frames(20);
 		Assert.Equal(1.5f, GameObject.Find("item_frost_icon/Cube").transform.localScale.y, 3);
-		ball_pig();
-		boy_frost.transform.position = Vector3.zero;
+		r.position = Vector3.zero;
 		Player.Frame();
 		Assert.False(ball.ball_in_fire);
 		Assert.Null(GameObject.Find("danger_source/InnerCore"));
 		Assert.Null(GameObject.Find("danger_source/OuterCore"));
+		Assert.NotNull(GameObject.Find("danger_source/frost_fire_ball(Clone)"));
+		r.position = new Vector3(5, 0, 0);
+		Player.Frame();
+		Assert.Null(GameObject.Find("danger_source/frost_fire_ball(Clone)"));
 	}
 
 	[Fact]
@@ -272,18 +278,21 @@ public class StageTests {
 		highscore.select_character = ball.character_bird;
 		Rigidbody r = rolling_ball();
 		Make.tap(100, 100);
+		float hop = r.velocity.y;
+		Assert.Equal((400 - 9.81f) * 0.02f / 1.04f, hop, 3);
 		Make.tap(100, 100);
-		Assert.Equal(8 / 1.04f, r.velocity.y, 3);
+		Assert.True(r.velocity.y < hop);
 		highscore.select_character = ball.character_orange;
-		r.velocity = Vector3.zero;
-		r.position = Vector3.zero;
-		Make.frames(2);
+		Make.frames(80);
 		Make.tap(100, 100);
 		Assert.Equal(0, r.velocity.y);
-		r.position = new Vector3(0, 10, 0);
-		Player.Frame();
+		// Rolls off the ground's edge.
+		Player.Key(KeyCode.RightArrow, true);
+		Make.frames(55);
+		Player.Key(KeyCode.RightArrow, false);
+		float fall = r.velocity.y;
 		Make.tap(100, 100);
-		Assert.Equal(-8, r.velocity.y, 3);
+		Assert.Equal(fall - (400 + 2 * 9.81f) * 0.02f, r.velocity.y, 3);
 	}
 
 	[Fact]
@@ -354,6 +363,8 @@ public class StageTests {
 	public void An_elevator_turns_at_its_bounds_and_with_touch_on_waits_for_a_touch() {
 		Make.fresh();
 		elevator free = lift(0, false), waiting = lift(10, true);
+		waiting.gameObject.AddComponent<Rigidbody>().isKinematic = true;
+		Make.box("wall", -0.9f, 10, 0, 1);
 		Make.frames(15);
 		Assert.Equal(0.7f, free.transform.position.x, 3);
 		Assert.Equal(0, waiting.transform.position.x);
@@ -418,7 +429,8 @@ public class StageTests {
 		pause.pausemenu_obj_temp = Make.obj("pause_menu(Clone)");
 		Time.timeScale = 0;
 		stage_menu(false, true);
-		Make.tap_gui(480, 250);
+		Make.tap_gui(480, 330);
+		Assert.Equal(0, Application.loadedLevel);
 		Assert.Equal(1, Time.timeScale);
 		Assert.Null(GameObject.Find("pause_menu(Clone)"));
 		Assert.NotNull(GameObject.Find("pause_icon(Clone)"));

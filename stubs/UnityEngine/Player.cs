@@ -164,13 +164,14 @@ namespace UnityEngine {
 			return new Vector3(Math.Abs(c.size.x * s.x), Math.Abs(c.size.y * s.y), Math.Abs(c.size.z * s.z)) / 2;
 		}
 
-		// Moves the bodies, then tells each pair of overlapping colliders where one has a Rigidbody.
+		// Moves the bodies, tells each pair of overlapping colliders, then pushes moving bodies out of what
+		// holds still.
 		static void step(float dt) {
 			Vector3 gravity = new Vector3(0, -9.81f, 0);
 			foreach (GameObject g in objects.ToArray()) {
 				Rigidbody r = g.in_scene ? g.rigidbody : null;
 				if (r == null) continue;
-				if (!r.isKinematic && r.constraints != RigidbodyConstraints.FreezeAll) {
+				if (moving(r)) {
 					r.velocity = r.velocity + (r.force / r.mass + (r.useGravity ? gravity : Vector3.zero)) * dt;
 					r.velocity = r.velocity * (1 / (1 + r.drag * dt));
 					r.position = r.position + r.velocity * dt;
@@ -181,11 +182,39 @@ namespace UnityEngine {
 			var now = new HashSet<(Collider, Collider)>();
 			for (int i = 0; i < all.Length; i++)
 				for (int j = i + 1; j < all.Length; j++)
-					if ((all[i].rigidbody != null || all[j].rigidbody != null) && overlap(all[i], all[j])) now.Add((all[i], all[j]));
+					if (is_pair(all[i], all[j]) && overlap(all[i], all[j])) now.Add((all[i], all[j]));
 			foreach (var pair in now) tell(pair, contacts.Contains(pair) ? "Stay" : "Enter");
 			foreach (var pair in contacts)
 				if (!now.Contains(pair) && !pair.Item1.destroyed && !pair.Item2.destroyed) tell(pair, "Exit");
 			contacts = now;
+			foreach (var p in now) {
+				push_out(p.Item1, p.Item2);
+				push_out(p.Item2, p.Item1);
+			}
+		}
+		// The body a collider belongs to: on its own object or on the nearest parent that has one.
+		static Rigidbody body(Collider c) {
+			for (Transform t = c.transform; t != null; t = t.parent)
+				if (t.gameObject.rigidbody != null) return t.gameObject.rigidbody;
+			return null;
+		}
+		static bool moving(Rigidbody r) { return r != null && !r.isKinematic && r.constraints != RigidbodyConstraints.FreezeAll; }
+		// Trigger pairs need a body, collision pairs a moving one; two colliders of one body are never a pair.
+		static bool is_pair(Collider a, Collider b) {
+			Rigidbody p = body(a), q = body(b);
+			return p != q && (a.isTrigger || b.isTrigger || moving(p) || moving(q));
+		}
+		// A moving body's solid collider in a solid collider of scenery or of a body that holds still goes
+		// out along the axis of least overlap and stops moving into it.
+		static void push_out(Collider a, Collider b) {
+			Rigidbody r = body(a);
+			if (!moving(r) || moving(body(b)) || a.isTrigger || b.isTrigger || !overlap(a, b)) return;
+			Vector3 down = box_min(b) - box_max(a), up = box_max(b) - box_min(a);
+			Vector3[] moves = { new Vector3(down.x, 0, 0), new Vector3(up.x, 0, 0), new Vector3(0, down.y, 0),
+				new Vector3(0, up.y, 0), new Vector3(0, 0, down.z), new Vector3(0, 0, up.z) };
+			Vector3 move = moves.OrderBy(m => Math.Abs(m.x + m.y + m.z)).First(), v = r.velocity;
+			r.position = r.position + move;
+			r.velocity = new Vector3(move.x * v.x < 0 ? 0 : v.x, move.y * v.y < 0 ? 0 : v.y, move.z * v.z < 0 ? 0 : v.z);
 		}
 		static bool overlap(Collider a, Collider b) {
 			Vector3 a0 = box_min(a), a1 = box_max(a), b0 = box_min(b), b1 = box_max(b);

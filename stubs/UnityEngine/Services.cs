@@ -63,6 +63,7 @@ namespace UnityEngine {
 		internal static void take() {
 			held_before = held;
 			held = host_held;
+			if (held && !held_before) GUI.pressed = null;
 			keys_before = keys;
 			keys = new HashSet<KeyCode>(host_keys);
 			touches = host_touches;
@@ -82,11 +83,15 @@ namespace UnityEngine {
 
 	public enum ScaleMode { StretchToFill }
 
-	// Draws nothing; a button is pressed in the frame mouse button 0 is released inside it.
+	// Draws nothing. A press goes to the first button drawn in the press frame whose rect holds the pointer;
+	// that button, known by its rect, is pressed in the frame mouse button 0 is released inside it.
 	public static class GUI {
+		internal static Rect? pressed;
 		public static bool Button(Rect position, Texture image, GUIStyle style) {
 			Vector3 p = Input.mousePosition;
-			return Input.GetMouseButtonUp(0) && position.Contains(new Vector2(p.x, Screen.height - p.y));
+			bool inside = position.Contains(new Vector2(p.x, Screen.height - p.y));
+			if (inside && pressed == null && Input.GetMouseButtonDown(0)) pressed = position;
+			return inside && Input.GetMouseButtonUp(0) && pressed.Equals(position);
 		}
 		public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode, bool alphaBlend, float imageAspect) { }
 	}
