@@ -312,15 +312,16 @@ public class IphoneSelectScreen : MonoBehaviour {
 		if(Input.GetMouseButtonDown(0)){
 			MouseDownPoint = Input.mousePosition;
 			mouseDownTime = Time.time;
+			mouseSpeed = 0;
 		}
-		if(Input.GetMouseButton(0)){
+		if(Input.GetMouseButton(0) && Time.time > mouseDownTime){
 			if(Axis == selectAxis.Axis_X){
 				distance = Input.mousePosition.x - MouseDownPoint.x;
 			}else if(Axis == selectAxis.Axis_Y){
 				distance = Input.mousePosition.y - MouseDownPoint.y;
 			}
-			// Pixels per second since press, signed along the chosen axis; on the press frame the
-			// elapsed time is zero.
+			// Pixels per second since press, signed along the chosen axis; it stays 0 on the press
+			// frame, where no time has passed.
 			mouseSpeed = distance / (Time.time - mouseDownTime);
 		}
 		if(Input.GetMouseButtonUp(0)){

@@ -17,8 +17,7 @@ public class fire_ball_sum : MonoBehaviour {
 		
 	}
 	/// <summary>
-	/// Shows the two lowest digits; the tens digit is only updated when nonzero, so 0 leaves it as
-	/// it was.
+	/// Shows the two lowest digits; the tens digit is hidden when it is 0.
 	/// </summary>
 	void draw_num(){
 		
@@ -33,6 +32,12 @@ public class fire_ball_sum : MonoBehaviour {
 			GameObject frost_UI=GameObject.Find("ball_num/sum1");
 			if(frost_UI!=null){
 				frost_UI.renderer.material=num_material[frost_num1_1];
+				frost_UI.renderer.enabled=true;
+			}
+		}else{
+			GameObject frost_UI=GameObject.Find("ball_num/sum1");
+			if(frost_UI!=null){
+				frost_UI.renderer.enabled=false;
 			}
 		}
 		

@@ -24,9 +24,11 @@ public class hearteffect : MonoBehaviour {
 		// Uses mouse position even for touches.
 		Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 		RaycastHit hit;
-		// On a miss hit stays default, so the effect is placed at the origin.
+		// On a miss the effect goes to the ray's origin, under the pointer.
 		if (Physics.Raycast(ray, out hit, 100.0F)){
 			Debug.DrawLine(ray.origin, hit.point);
+		}else{
+			hit.point = ray.origin;
 		}
 		if(effect_now == null){
 			// Z is forced to 0 regardless of the hit depth.

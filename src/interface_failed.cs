@@ -39,7 +39,9 @@ public class interface_failed : MonoBehaviour {
 	void go_to_shop(){
 		
 		GameObject background_sounds=GameObject.Find("menu_back");
-		background_sounds.audio.Play();
+		if(background_sounds!=null){
+			background_sounds.audio.Play();
+		}
 		Instantiate(sound);
 		goal.starts=0;
 		shop.shop_start_page=1;

@@ -342,6 +342,9 @@ public class stage_select : MonoBehaviour
 					Application.LoadLevel(4+dialog_show.scene_model_select);
 				}
 					
+			}else if(temp_hit_name !=null){
+				// A release over nothing also cancels the press.
+				show_small(ref temp_hit);
 			}
 	}
 	

@@ -248,10 +248,12 @@ public class ScreenTests {
 		Make.fresh();
 		goal.starts = 3;
 		fail_screen();
+		Object.Destroy(GameObject.Find("menu_back"));
 		Player.Frame();
 		Assert.Null(GameObject.Find("w_frost"));
 		Assert.NotNull(GameObject.Find("w_po"));
 		Make.tap_gui(800, 300);
 		Assert.Equal(0, goal.starts);
+		Assert.InRange(Application.loadedLevel, 2, 4);
 	}
 }

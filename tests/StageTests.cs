@@ -262,6 +262,17 @@ public class StageTests {
 	}
 
 	[Fact]
+	public void The_frost_count_under_ten_shows_one_digit() {
+		Make.fresh();
+		highscore.save_frost(5);
+		danger();
+		frost_icon();
+		Player.Frame();
+		Assert.False(GameObject.Find("ball_num/sum1").renderer.enabled);
+		Assert.Equal("5", GameObject.Find("ball_num/sum2").renderer.material.name);
+	}
+
+	[Fact]
 	public void The_frost_icon_leaves_stages_without_fire() {
 		Make.fresh();
 		frost_icon();
