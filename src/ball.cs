@@ -23,8 +23,6 @@ public class ball : MonoBehaviour {
 		ball_in_fire=false;
 		ball_in_goal=false;
 		ball_in_frost=false;
-		
-		GameObject p = GameObject.Find("boy_effect");		
 	}
 	
 		

@@ -56,17 +56,17 @@ public class danger_trigger : MonoBehaviour {
 		// clone.
 		if(othercollider.name=="boy_frost"){
 			
-			Transform c= transform.parent.transform.FindChild("InnerCore");
+			Transform c= transform.parent.FindChild("InnerCore");
 			if(c!=null){
 				c.gameObject.GetComponent<ParticleEmitter>().emit=true;
 			}
 			
-			Transform d= transform.parent.transform.FindChild("OuterCore");
+			Transform d= transform.parent.FindChild("OuterCore");
 			if(d!=null){
 				d.gameObject.GetComponent<ParticleEmitter>().emit=true;
 			}
 			
-			Transform e= transform.parent.transform.Find("frost_fire_ball(Clone)");
+			Transform e= transform.parent.Find("frost_fire_ball(Clone)");
 			if(e!=null){
 				Destroy(e.gameObject);
 			}
@@ -86,12 +86,12 @@ public class danger_trigger : MonoBehaviour {
 		// Emitters are turned off only while a frost object named boy_frost is inside and the ball
 		// is frosted.
 		if(co_n == "boy_frost"){
-			Transform c= transform.parent.transform.FindChild("InnerCore");
+			Transform c= transform.parent.FindChild("InnerCore");
 			if(c!=null && c.gameObject.GetComponent<ParticleEmitter>().emit==true){
 				c.gameObject.GetComponent<ParticleEmitter>().emit=false;
 			}
 			
-			Transform d= transform.parent.transform.FindChild("OuterCore");
+			Transform d= transform.parent.FindChild("OuterCore");
 			if(d!=null && d.gameObject.GetComponent<ParticleEmitter>().emit==true){
 				d.gameObject.GetComponent<ParticleEmitter>().emit=false;
 			}

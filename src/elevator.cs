@@ -73,13 +73,7 @@ public class elevator : MonoBehaviour {
 				speed=-speed;
 			}
 			
-			bool tmp=false;				
-			if(transform.tag=="bounce"){	
-				tmp=true;	
-			}
-			
-			
-			if(this.rigidbody==null || tmp){
+			if(this.rigidbody==null || transform.tag=="bounce"){
 				// Fixed 0.02 assumes the default physics step; bounce-tagged platforms move by
 				// transform even with a rigidbody.
 				this.transform.position += speed * 0.02f;

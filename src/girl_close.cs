@@ -69,7 +69,6 @@ public class girl_close : MonoBehaviour {
 		}else if(highscore.select_character==ball.character_orange){
 			ball_name="_orange";
 		}
-		name=name+ball_name;
-		return name;
+		return name+ball_name;
 	}
 }

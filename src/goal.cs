@@ -95,7 +95,7 @@ public class goal : MonoBehaviour {
 		animation.Stop();
 		Instantiate(spark001_prefab,transform.position,Quaternion.identity);
 
-		GameObject interface_goal_temp=Instantiate(interface_goal) as GameObject;
+		Instantiate(interface_goal);
 		
 		Destroy(effect_goal_end);
 

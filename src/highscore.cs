@@ -100,9 +100,7 @@ public class highscore {
 	/// earned.
 	/// </summary>
 	public static int get_star_sum(){
-		int re = 0;
-		re = stars_in_game () + buy_stars - cost_stars;
-		return re;
+		return stars_in_game () + buy_stars - cost_stars;
 	}
 
 	public static void save_buy_stars(int sum){
@@ -202,8 +200,8 @@ public class highscore {
 			model_level_open[i] = PreviewLabs.PlayerPrefs.GetInt ("model_level" + i);
 		}
 		// Only a stored 1 counts as on; any other value is off.
-		ball.star_power_up = PreviewLabs.PlayerPrefs.GetInt ("power_up") == 1 ? true : false;
-		ball.easy_control = PreviewLabs.PlayerPrefs.GetInt ("control") == 1 ? true : false;
+		ball.star_power_up = PreviewLabs.PlayerPrefs.GetInt ("power_up") == 1;
+		ball.easy_control = PreviewLabs.PlayerPrefs.GetInt ("control") == 1;
 		select_character = PreviewLabs.PlayerPrefs.GetInt ("character");
 		Debug.Log ("select_character" +select_character);
 		frost_num = PreviewLabs.PlayerPrefs.GetInt ("frost");

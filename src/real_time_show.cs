@@ -43,8 +43,7 @@ public class real_time_show : MonoBehaviour {
 		// Only lights stars up to the current count and never resets them, so the count is
 		// expected to only grow during a stage.
 		for(int i = 0 ; i< goal.starts; i++){
-			int j = i + 1;
-			GameObject temp = GameObject.Find("gain_star"+j);
+			GameObject temp = GameObject.Find("gain_star"+(i+1));
 			if(temp != null){
 				temp.renderer.material.mainTexture = star;
 			}

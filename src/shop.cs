@@ -152,7 +152,6 @@ public class shop : MonoBehaviour {
 				int layerMask = (1 << 8);
 				if (Physics.Raycast(ray, out hit, 200, layerMask)) {
 					Debug.DrawLine(ray.origin, hit.point);
-					Transform t = hit.transform;
 					iTween.ScaleTo(hit.transform.gameObject, new Vector3(13,16,1), 0.2f);
 					// The second scale step waits for the first to end, giving a 0.2 s grow and
 					// then settling back.

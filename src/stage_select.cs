@@ -211,20 +211,18 @@ public class stage_select : MonoBehaviour
 			Vector3	position = new Vector3(tx,ty,0);
 				// Rows are numbered from the top, so the top-left tile gets index 0 and the bottom
 				// row gets 12 to 17.
-				int _list_index = ((list_height-1-i)*list_width+j)
-				
-				;
+				int _list_index = (list_height-1-i)*list_width+j;
 				
 				
 				stage_list[_list_index ]	=	Instantiate(heart_box,position,heart_box.transform.rotation) as GameObject;
 				
-				stage_list[_list_index].name+=""+_list_index;
+				stage_list[_list_index].name+=_list_index;
 				
 				
 				
 				// Gives the 1-based stage number across pages. On page 1, the top-left tile is
 				// 0+1+18 = 19.
-				int _num_index = (list_height-1-i)*list_width+j +1+stage_select_index*list_max;
+				int _num_index = _list_index+1+stage_select_index*list_max;
 				
 				
 				if(_num_index <=stage_last+1)
@@ -234,12 +232,12 @@ public class stage_select : MonoBehaviour
 					
 						// Restarts the shown number on each page: ((19-1)%18)+1 = 1.
 						int _index_temp=((_num_index-1)%list_max)+1;
-						draw_stage_index_texture(_index_temp,stage_list[(list_height-1-i)*list_width+j].transform.position);
+						draw_stage_index_texture(_index_temp,stage_list[_list_index].transform.position);
 					
 				}
 				else
 				{
-					stage_list[((list_height-1-i)*list_width+j)].renderer.material.mainTexture=locked;
+					stage_list[_list_index].renderer.material.mainTexture=locked;
 				}
 				
 				///画星星
@@ -406,7 +404,7 @@ public class stage_select : MonoBehaviour
 	void show_big(ref RaycastHit hit){
 		hit.transform.localScale += new Vector3(2.5f,2.5f,0);
 		
-		hit.transform.transform.position += new Vector3(0,0,-0.8f);
+		hit.transform.position += new Vector3(0,0,-0.8f);
 		temp_hit_name = hit.transform.name;
 		temp_hit=hit;
 	}
@@ -414,7 +412,7 @@ public class stage_select : MonoBehaviour
 		
 		hit.transform.localScale -= new Vector3(2.5f,2.5f,0);
 		
-		hit.transform.transform.position -= new Vector3(0,0,-0.8f);
+		hit.transform.position -= new Vector3(0,0,-0.8f);
 		
 		temp_hit_name=null;
 		

@@ -19,7 +19,7 @@ public class trap : MonoBehaviour {
 	void OnTriggerExit(Collider other) {
 		if(other.tag=="ball" &&danger_ball_temp==null ){
 			danger_ball_temp=Instantiate(danger_ball,
-				transform.position+new Vector3(0,0,0),
+				transform.position,
 				Quaternion.identity	
 			) as GameObject;
 			
