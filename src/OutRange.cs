@@ -72,12 +72,12 @@ public class OutRange : MonoBehaviour {
 		}
 	}
 	
-	public static void draw_texture(Texture imgae,float scale) {
-		float width = imgae.width*scale;
-		float height = imgae.height*scale;		
+	public static void draw_texture(Texture image,float scale) {
+		float width = image.width*scale;
+		float height = image.height*scale;		
         float left = (Screen.width  - width )/2;
         float top = (Screen.height - height)/2;
-        GUI.DrawTexture(new Rect(left, top,  width ,  height), imgae, ScaleMode.StretchToFill, true, 0.0f);
+        GUI.DrawTexture(new Rect(left, top,  width ,  height), image, ScaleMode.StretchToFill, true, 0.0f);
 
     }
 }

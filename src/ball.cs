@@ -64,7 +64,7 @@ public class ball : MonoBehaviour {
 	
 	void FixedUpdate () {		 
 		
-		float acc=0.2f;
+		float tilt_min=0.2f;
 		
 		if(goal.run){			
 		acceleration=Vector3.zero;
@@ -73,7 +73,7 @@ public class ball : MonoBehaviour {
 				acceleration.x = -rigidbody.mass * 200f;
 			}else if(Input.GetKey(KeyCode.RightArrow)){
 				acceleration.x = rigidbody.mass * 200f;
-			}else if(Input.acceleration.y > acc || Input.acceleration.y < -1*acc){
+			}else if(Input.acceleration.y > tilt_min || Input.acceleration.y < -1*tilt_min){
 				acceleration.x = -Input.acceleration.y * rigidbody.mass * 1000f;								
 			}
 
@@ -95,13 +95,13 @@ public class ball : MonoBehaviour {
             // Reversing direction bleeds speed only under easy_control; otherwise the factor is 1.
             if( Mathf.Sign(rigidbody.velocity.x) != Mathf.Sign(acceleration.x) ){
 				
-				float ttt =1.0f;
+				float keep_speed =1.0f;
 				
 				if(easy_control){
-					ttt =0.92f;
+					keep_speed =0.92f;
 				}
 				
-                rigidbody.velocity = new Vector3(rigidbody.velocity.x * ttt, rigidbody.velocity.y, rigidbody.velocity.z);
+                rigidbody.velocity = new Vector3(rigidbody.velocity.x * keep_speed, rigidbody.velocity.y, rigidbody.velocity.z);
             }
         }
 		        

@@ -56,19 +56,19 @@ public class danger_trigger : MonoBehaviour {
 		// clone.
 		if(othercollider.name=="boy_frost"){
 			
-			Transform c= transform.parent.FindChild("InnerCore");
-			if(c!=null){
-				c.gameObject.GetComponent<ParticleEmitter>().emit=true;
+			Transform inner_core= transform.parent.FindChild("InnerCore");
+			if(inner_core!=null){
+				inner_core.gameObject.GetComponent<ParticleEmitter>().emit=true;
 			}
 			
-			Transform d= transform.parent.FindChild("OuterCore");
-			if(d!=null){
-				d.gameObject.GetComponent<ParticleEmitter>().emit=true;
+			Transform outer_core= transform.parent.FindChild("OuterCore");
+			if(outer_core!=null){
+				outer_core.gameObject.GetComponent<ParticleEmitter>().emit=true;
 			}
 			
-			Transform e= transform.parent.Find("frost_fire_ball(Clone)");
-			if(e!=null){
-				Destroy(e.gameObject);
+			Transform frost_fire_ball= transform.parent.Find("frost_fire_ball(Clone)");
+			if(frost_fire_ball!=null){
+				Destroy(frost_fire_ball.gameObject);
 			}
 		
 		
@@ -78,22 +78,22 @@ public class danger_trigger : MonoBehaviour {
 
 	
 	
-	void touch_frost(string co_n){
+	void touch_frost(string collider_name){
 		if(ball.ball_in_frost==false){
 			return;
 		}
 		
 		// Emitters are turned off only while a frost object named boy_frost is inside and the ball
 		// is frosted.
-		if(co_n == "boy_frost"){
-			Transform c= transform.parent.FindChild("InnerCore");
-			if(c!=null && c.gameObject.GetComponent<ParticleEmitter>().emit==true){
-				c.gameObject.GetComponent<ParticleEmitter>().emit=false;
+		if(collider_name == "boy_frost"){
+			Transform inner_core= transform.parent.FindChild("InnerCore");
+			if(inner_core!=null && inner_core.gameObject.GetComponent<ParticleEmitter>().emit==true){
+				inner_core.gameObject.GetComponent<ParticleEmitter>().emit=false;
 			}
 			
-			Transform d= transform.parent.FindChild("OuterCore");
-			if(d!=null && d.gameObject.GetComponent<ParticleEmitter>().emit==true){
-				d.gameObject.GetComponent<ParticleEmitter>().emit=false;
+			Transform outer_core= transform.parent.FindChild("OuterCore");
+			if(outer_core!=null && outer_core.gameObject.GetComponent<ParticleEmitter>().emit==true){
+				outer_core.gameObject.GetComponent<ParticleEmitter>().emit=false;
 			}
 			
 		}	

@@ -23,27 +23,27 @@ public class fire_ball_sum : MonoBehaviour {
 		
 		frost_sum=highscore.frost_num;
 		
-		int frost_num1_1;
-		int frost_num1_2=frost_sum%10;
+		int tens;
+		int units=frost_sum%10;
 		frost_sum=frost_sum/10;
-		frost_num1_1=frost_sum%10;
+		tens=frost_sum%10;
 		
-		if(frost_num1_1>0){
-			GameObject frost_UI=GameObject.Find("ball_num/sum1");
-			if(frost_UI!=null){
-				frost_UI.renderer.material=num_material[frost_num1_1];
-				frost_UI.renderer.enabled=true;
+		if(tens>0){
+			GameObject tens_UI=GameObject.Find("ball_num/sum1");
+			if(tens_UI!=null){
+				tens_UI.renderer.material=num_material[tens];
+				tens_UI.renderer.enabled=true;
 			}
 		}else{
-			GameObject frost_UI=GameObject.Find("ball_num/sum1");
-			if(frost_UI!=null){
-				frost_UI.renderer.enabled=false;
+			GameObject tens_UI=GameObject.Find("ball_num/sum1");
+			if(tens_UI!=null){
+				tens_UI.renderer.enabled=false;
 			}
 		}
 		
-		GameObject frost_UIs=GameObject.Find("ball_num/sum2");
-		if(frost_UIs!=null){
-			frost_UIs.renderer.material=num_material[frost_num1_2];
+		GameObject units_UI=GameObject.Find("ball_num/sum2");
+		if(units_UI!=null){
+			units_UI.renderer.material=num_material[units];
 		}
 	}
 }

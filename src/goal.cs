@@ -120,12 +120,12 @@ public class goal : MonoBehaviour {
 			
 		}else{
 			
-			float time_temp=0.3f;
-			if(success && Time.timeSinceLevelLoad-ttm>time_temp){
+			float star_delay=0.3f;
+			if(success && Time.timeSinceLevelLoad-ttm>star_delay){
 				for(int i=0;i<starts;i++){
 					// Star i appears at 0.3*(i+2) s after success: 0.6, 0.9, 1.2 s; the null check
 					// keeps each from spawning twice.
-					if(Time.timeSinceLevelLoad-ttm>time_temp+ time_temp*(i+1) && starts_123[i]==null){
+					if(Time.timeSinceLevelLoad-ttm>star_delay+ star_delay*(i+1) && starts_123[i]==null){
 						
 						starts_123[i]=Instantiate(
 							interface_starts123,

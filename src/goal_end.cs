@@ -16,13 +16,13 @@ public class goal_end : MonoBehaviour {
 	/// Probably called by an animation event, as nothing here calls it.
 	/// </summary>
 	void not_show_girl_and_boy(){
-		GameObject temp1=GameObject.Find("girl_super");
-		if(temp1!=null){
-			Destroy(temp1);
+		GameObject girl=GameObject.Find("girl_super");
+		if(girl!=null){
+			Destroy(girl);
 		}
-		GameObject temp2=GameObject.Find("boy_super");
-		if(temp2!=null){
-			Destroy(temp2);
+		GameObject boy=GameObject.Find("boy_super");
+		if(boy!=null){
+			Destroy(boy);
 		}
 	}
 	

@@ -25,7 +25,7 @@ public class gui_botton : MonoBehaviour {
 		
 		int width=Screen.width;
 		int height=Screen.height;
-		int botton_restart_with=Screen.width/2;
+		int botton_restart_width=Screen.width/2;
 		int botton_restart_height=Screen.height/4;
 		int offset_y=Screen.height/5;
 		int offset_add_y=0;
@@ -34,15 +34,15 @@ public class gui_botton : MonoBehaviour {
 		{
 			offset_y=Screen.height/6;
 			offset_add_y=Screen.height/16;
-			if(GUI.Button (new Rect((width-botton_restart_with)/2,
-				height/2 -offset_y+offset_add_y,botton_restart_with,botton_restart_height),
+			if(GUI.Button (new Rect((width-botton_restart_width)/2,
+				height/2 -offset_y+offset_add_y,botton_restart_width,botton_restart_height),
 				continue_t, botton_restart)){
 				continue_fuc();	
 			}
 		}else if(resume!=null){
 
-			if(GUI.Button (new Rect((width-botton_restart_with)/2,
-				height/2 -offset_y,botton_restart_with,botton_restart_height),
+			if(GUI.Button (new Rect((width-botton_restart_width)/2,
+				height/2 -offset_y,botton_restart_width,botton_restart_height),
 				resume, botton_restart)){
 				resume_fuc();	
 			}
@@ -55,13 +55,13 @@ public class gui_botton : MonoBehaviour {
 
 
 
-		if(GUI.Button (new Rect((width-botton_restart_with)/2,
-			height/2+offset_add_y,botton_restart_with,botton_restart_height), 
+		if(GUI.Button (new Rect((width-botton_restart_width)/2,
+			height/2+offset_add_y,botton_restart_width,botton_restart_height), 
 			restart, botton_restart)){
 			restart_fuc();	
 		}
-		if(GUI.Button (new Rect((width-botton_restart_with)/2,
-			height/2+offset_y+offset_add_y,botton_restart_with,botton_restart_height), 
+		if(GUI.Button (new Rect((width-botton_restart_width)/2,
+			height/2+offset_y+offset_add_y,botton_restart_width,botton_restart_height), 
 			menu, botton_restart)){
 			menu_fuc();	
 		}

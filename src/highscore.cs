@@ -83,10 +83,10 @@ public class highscore {
 		}
 		save_end_must_flush();
 	}
-	public static void Set_payment(int level, bool pay){
+	public static void Set_payment(int item, bool pay){
 		// The pay argument is ignored; calling this always marks the item as bought.
-		shop_item_open [ level] = 1;
-		PreviewLabs.PlayerPrefs.SetInt ("payment" + level, 1);
+		shop_item_open [ item] = 1;
+		PreviewLabs.PlayerPrefs.SetInt ("payment" + item, 1);
 		save_end_must_flush();
 	}
 
@@ -155,23 +155,23 @@ public class highscore {
 		PreviewLabs.PlayerPrefs.SetInt("review_stars",review_stars);
 		save_end_must_flush();
 	}
-	public static void Save_twitter_stars (int review){
-		twitter_stars = review;
+	public static void Save_twitter_stars (int twitter){
+		twitter_stars = twitter;
 		PreviewLabs.PlayerPrefs.SetInt("twitter_stars",twitter_stars);
 		save_end_must_flush();
 	}
-	public static void Save_weibo_stars(int review){
-		weibo_stars = review;
+	public static void Save_weibo_stars(int weibo){
+		weibo_stars = weibo;
 		PreviewLabs.PlayerPrefs.SetInt("weibo_stars",weibo_stars);
 		save_end_must_flush();
 	}
-	public static void Save_facebook_stars(int review){
-		facebook_stars = review;
+	public static void Save_facebook_stars(int facebook){
+		facebook_stars = facebook;
 		PreviewLabs.PlayerPrefs.SetInt("facebook_stars",facebook_stars);
 		save_end_must_flush();
 	}
-	public static void Save_moregame_stars(int review){
-		moregame_stars = review;
+	public static void Save_moregame_stars(int moregame){
+		moregame_stars = moregame;
 		PreviewLabs.PlayerPrefs.SetInt("moregame_stars",moregame_stars);
 		save_end_must_flush();
 	}

@@ -18,14 +18,14 @@ public class interface_failed : MonoBehaviour {
 		}
 	}
 	void OnGUI(){
-		Texture temp_me=powerful;
+		Texture hint=powerful;
 		if(ball.ball_in_fire){
-			temp_me=frost;
+			hint=frost;
 		}
 		if(GUI.Button (new Rect(Screen.width*0.2f/6,Screen.height*1.2f/5,
 			Screen.width/3,Screen.height/2
 			), 
-			temp_me, botton_)){
+			hint, botton_)){
 			go_to_shop();
 		}
 		

@@ -6,13 +6,13 @@ public class item_icon_frost : MonoBehaviour {
 	void Start () {
 	
 		// Removes the frost item on stages with no fire hazards.
-		GameObject temp1=GameObject.Find("danger_elevator");
-		GameObject temp2=GameObject.Find("danger_source");
-		if(temp1==null && temp2==null){
+		GameObject danger_elevator=GameObject.Find("danger_elevator");
+		GameObject danger_source=GameObject.Find("danger_source");
+		if(danger_elevator==null && danger_source==null){
 			Destroy(gameObject);
 		}else{
-			GameObject temp5=GameObject.Find("item_frost_icon/gou");
-			temp5.renderer.enabled=false;
+			GameObject tick=GameObject.Find("item_frost_icon/gou");
+			tick.renderer.enabled=false;
 		}
 		
 	}
@@ -48,11 +48,11 @@ public class item_icon_frost : MonoBehaviour {
 					GameObject background_UI=GameObject.Find("item_frost_icon/Cube");
 					iTween.ScaleTo(background_UI,new Vector3(1.2f,1.5f,1),0.3f);
 
-					GameObject temp3=GameObject.Find("item_frost_icon/gou");
-					temp3.renderer.enabled=true;
-					GameObject temp4=GameObject.Find("item_frost_icon/ball_num");
-					if(temp4!=null){
-						Destroy(temp4);
+					GameObject tick=GameObject.Find("item_frost_icon/gou");
+					tick.renderer.enabled=true;
+					GameObject ball_num=GameObject.Find("item_frost_icon/ball_num");
+					if(ball_num!=null){
+						Destroy(ball_num);
 					}
 				}
 				

@@ -13,26 +13,26 @@ public class level_show : MonoBehaviour {
 		// A world holds list_width * list_height levels, so with 12 per page stage 13 gives world
 		// 2, level 1.
 		int pre_one_page = stage_select.list_width * stage_select.list_height;
-		int temp1 = (goal.stage - 1) / pre_one_page + 1;
-		int temp2 = (goal.stage - 1) % pre_one_page + 1;
-		show_num(temp1,temp2,name_add);
+		int world = (goal.stage - 1) / pre_one_page + 1;
+		int level = (goal.stage - 1) % pre_one_page + 1;
+		show_num(world,level,name_add);
 	}
-	void show_num(int temp1,int temp2,string name){
+	void show_num(int world,int level,string name){
 		GameObject	new_object = GameObject.Find("big_level" + name);
 		if(new_object != null){
-			new_object.renderer.material.mainTexture = num[temp1];
+			new_object.renderer.material.mainTexture = num[world];
 		}
 		
 		int x = 0;
 		int y = 0;
 		// Levels above 9 are split into tens and ones digits, and a level of 100 or more would
 		// index past the ten digit textures.
-		if(temp2 > 9){
-			x = temp2 / 10;
-			y = temp2 % 10;
+		if(level > 9){
+			x = level / 10;
+			y = level % 10;
 		}
 		else{
-			x = temp2;
+			x = level;
 		}
 		GameObject	pos_x = GameObject.Find("sm_level1" + name);
 		if(pos_x != null){
@@ -41,7 +41,7 @@ public class level_show : MonoBehaviour {
 		
 		GameObject	pos_y = GameObject.Find("sm_level2" + name);
 		if(pos_y != null){
-			if(temp2 > 9){
+			if(level > 9){
 				pos_y.renderer.material.mainTexture = num[y];
 			}
 			else{

@@ -64,14 +64,14 @@ public class real_time_show : MonoBehaviour {
 	/// Shows a two-digit value, and anything of 100 or more would index past the digit textures,
 	/// such as a run of 100 minutes.
 	/// </summary>
-	void draw_num(string name1,string name2,int msecond,Texture[] num){
+	void draw_num(string name1,string name2,int value,Texture[] num){
 		GameObject real_time1 = GameObject.Find(name1);
 		if(real_time1 != null){
-			real_time1.renderer.material.mainTexture = num[msecond/10];
+			real_time1.renderer.material.mainTexture = num[value/10];
 		}
 		GameObject real_time2 = GameObject.Find(name2);
 		if(real_time2 != null){
-			real_time2.renderer.material.mainTexture = num[msecond%10];
+			real_time2.renderer.material.mainTexture = num[value%10];
 		}
 	}
 }

@@ -42,17 +42,17 @@ public class shop : MonoBehaviour {
 	void Awake(){
 		gameObject.camera.GetComponent<IphoneSelectScreen>().currentSelectIndex = shop_start_page;
 		
-		GameObject[] temp1 = gameObject.camera.GetComponent<IphoneSelectScreen>().selectGameObject;
-		int a_length = temp1.Length;
-		System.Collections.ArrayList temp2 = new System.Collections.ArrayList();
+		GameObject[] items = gameObject.camera.GetComponent<IphoneSelectScreen>().selectGameObject;
+		int a_length = items.Length;
+		ArrayList item_list = new ArrayList();
 		for(int i =0;i < a_length;i++){
-			temp2.Add(temp1[i]);
+			item_list.Add(items[i]);
 		}
 		// The last selectable entry is removed before the scroller uses the list, which assumes
 		// the array is not empty.
-		temp2.RemoveAt(a_length-1);
-		temp2.TrimToSize();
-		gameObject.camera.GetComponent<IphoneSelectScreen>().selectGameObject = (GameObject[])temp2.ToArray(typeof(GameObject));
+		item_list.RemoveAt(a_length-1);
+		item_list.TrimToSize();
+		gameObject.camera.GetComponent<IphoneSelectScreen>().selectGameObject = (GameObject[])item_list.ToArray(typeof(GameObject));
 	}
 	
 	// Use this for initialization

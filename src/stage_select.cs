@@ -135,10 +135,10 @@ public class stage_select : MonoBehaviour
 		
 		// Gets the world point at the screen's top-right corner, so super_star sits 8 units left
 		// of the right edge at any aspect ratio.
-		Vector3 temp = camera.ScreenToWorldPoint(new Vector3(Screen.width,Screen.height,1));
-		GameObject star_temp = GameObject.Find("super_star");
-		if(star_temp != null)
-		star_temp.transform.position = new Vector3(temp.x-8,star_temp.transform.position.y,star_temp.transform.position.z);
+		Vector3 MostUR = camera.ScreenToWorldPoint(new Vector3(Screen.width,Screen.height,1));
+		GameObject super_star = GameObject.Find("super_star");
+		if(super_star != null)
+		super_star.transform.position = new Vector3(MostUR.x-8,super_star.transform.position.y,super_star.transform.position.z);
 		
 		
 		

@@ -17,42 +17,41 @@ public class stars_sum : MonoBehaviour {
 		
 		star_sum = highscore.get_star_sum();
 		
-		// temp holds the units digit, numh the tens, nums the hundreds and numd the thousands.
-		int nums,numh,numd;
-		int temp	=star_sum%10;
+		int hundreds,tens,thousands;
+		int units	=star_sum%10;
 		star_sum = star_sum/10;
-		numh =star_sum%10;
+		tens =star_sum%10;
 		star_sum = star_sum/10;
-		nums=star_sum%10;
+		hundreds=star_sum%10;
 		
 		star_sum = star_sum/10;
-		numd=star_sum%10;
+		thousands=star_sum%10;
 		
 		
 			GameObject stars_sum1 = GameObject.Find("stars_sum_show/sum1");
 			if(stars_sum1 !=null)
 			{
-				stars_sum1.renderer.material=num_material[nums];
+				stars_sum1.renderer.material=num_material[hundreds];
 			}
 			
 		
 			GameObject stars_sum2 = GameObject.Find("stars_sum_show/sum2");
 			if(stars_sum2 !=null)
 			{
-				stars_sum2.renderer.material=num_material[numh];
+				stars_sum2.renderer.material=num_material[tens];
 			}
 		
 			GameObject stars_sum3 = GameObject.Find("stars_sum_show/sum3");
 			if(stars_sum3 !=null)
 			{
-				stars_sum3.renderer.material=num_material[temp];
+				stars_sum3.renderer.material=num_material[units];
 			}
-		if(numd>0)
+		if(thousands>0)
 			{
 				GameObject stars_sum4 = GameObject.Find("stars_sum_show/sum4");
 				if(stars_sum4 !=null)
 				{
-					stars_sum4.renderer.material=num_material[numd];
+					stars_sum4.renderer.material=num_material[thousands];
 					stars_sum4.renderer.enabled=true;
 				}
 			}
